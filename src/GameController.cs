@@ -393,6 +393,14 @@ public class GameController : MonoBehaviour {
 	}
 
 	/// <summary>
+	/// An objective marker's tap stores its number (1 to 5) in "Obj", then calls
+	/// makeAnimationTransition with its path.
+	/// </summary>
+	public void SetObjective(int obj){
+		PlayerPrefs.SetInt ("Obj", obj);
+	}
+
+	/// <summary>
 	/// Stores the path name so that cancel or failure can build the matching "_revs" name later.
 	/// The 12 second camera move keeps running while the play panel appears after 3 seconds.
 	/// </summary>
@@ -417,6 +425,7 @@ public class GameController : MonoBehaviour {
 		dialog_panel.SetActive (false);}
 
 	public void ReverseAnimationTransition(string animation_name){
+		iTween.MoveTo(MainCamera, iTween.Hash("path", iTweenPath.GetPath(animation_name), "time",12));
 	}
 
 	/// <summary>
@@ -438,9 +447,7 @@ public class GameController : MonoBehaviour {
 	/// </summary>
 	public void CountEnemy(int enemy){
 		EemyCount += enemy;
-		// The key read here is lowercase "obj", which is separate from the "Obj" key used
-		// everywhere else because PlayerPrefs keys are case-sensitive.
-		Debug.Log (PlayerPrefs.GetInt("obj"));
+		Debug.Log (PlayerPrefs.GetInt("Obj"));
 		EnemyAione.is_attack = true;
 		// Kill targets for Obj 1 to 5 are 2, 3, 4, 4, 5 at level 0; 3, 4, 4, 2, 5 at levels 1, 2
 		// and 4; and 3, 4, 4, 2, 4 at level 3. A count that skips past its target never matches.

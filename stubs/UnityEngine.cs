@@ -316,7 +316,7 @@ namespace UnityEngine
 		internal class Routine
 		{
 			public IEnumerator steps;
-			public float wait;
+			public double wait;
 		}
 
 		public static IEnumerable<GameObject> Objects { get { return objects; } }

@@ -10,7 +10,7 @@ using UnityEngine;
 public class iTween : MonoBehaviour
 {
 	Vector3[] points;
-	float time, elapsed;
+	double time, elapsed;
 
 	public static Hashtable Hash(params object[] args)
 	{
@@ -26,7 +26,7 @@ public class iTween : MonoBehaviour
 	{
 		iTween tween = target.GetComponent<iTween>() ?? target.AddComponent<iTween>();
 		tween.points = new Vector3[] { target.transform.position }.Concat((Vector3[])args["path"]).ToArray();
-		tween.time = Convert.ToSingle(args["time"]);
+		tween.time = Convert.ToDouble(args["time"]);
 		tween.elapsed = 0;
 		tween.enabled = true;
 	}
@@ -34,10 +34,10 @@ public class iTween : MonoBehaviour
 	void Update()
 	{
 		elapsed = Math.Min(elapsed + Time.deltaTime, time);
-		float along = elapsed / time * (points.Length - 1);
+		double along = elapsed / time * (points.Length - 1);
 		int i = Math.Min((int)along, points.Length - 2);
 		Vector3 from = points[i], to = points[i + 1];
-		float t = along - i;
+		float t = (float)(along - i);
 		transform.position = new Vector3(from.x + (to.x - from.x) * t, from.y + (to.y - from.y) * t, from.z + (to.z - from.z) * t);
 		enabled = elapsed < time;
 	}
