@@ -258,6 +258,7 @@ public class GameController : MonoBehaviour {
 				HideDialog (1);
 
 			}else if(dialog_box == "main") {
+				Time.timeScale = 1;
 				Application.LoadLevel (0);
 
 			}

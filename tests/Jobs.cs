@@ -79,4 +79,24 @@ public class Jobs
 		Assert.Equal(new[] { "L0Obj3" }, Engine.Objects.Where(o => o.name.StartsWith("L0Obj") && o.activeSelf).Select(o => o.name));
 		Assert.StartsWith("00:39:", TimerText());
 	}
+
+	[Fact]
+	public void PauseFreezesUntilResumeAndMainLeavesTheNextMissionRunning()
+	{
+		TapMarker(1);
+		Do("wait 3", "click GameController PlayButtonPress playobj", "wait 1", "click GameController PlayButtonPress pause");
+		Assert.True(Object("PauseDialog").activeSelf);
+		Assert.Equal(0, Time.timeScale);
+		Assert.Contains("interstitial would show", output.ToString());
+		Do("wait 2");
+		Assert.StartsWith("00:59:", TimerText());
+		Do("click GameController DialogBoxes resume", "wait 1");
+		Assert.False(Object("PauseDialog").activeSelf);
+		Assert.StartsWith("00:58:", TimerText());
+		Do("click GameController PlayButtonPress pause", "click GameController DialogBoxes main");
+		Assert.Equal("MainMenu", Application.loadedLevelName);
+		TapMarker(1);
+		Do("wait 3");
+		Assert.True(Object("PlayPanel").activeSelf);
+	}
 }
