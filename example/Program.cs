@@ -49,7 +49,7 @@ public static class Program
 	public static void Do(string line)
 	{
 		string[] words = line.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
-		try
+		Engine.Run(() =>
 		{
 			switch (words.Length == 0 ? "" : words[0])
 			{
@@ -79,11 +79,7 @@ public static class Program
 					Console.WriteLine("unknown command: " + line);
 					break;
 			}
-		}
-		catch (Exception e)
-		{
-			Console.WriteLine(e is TargetInvocationException ? e.InnerException : e);
-		}
+		});
 		Engine.Settle();
 	}
 

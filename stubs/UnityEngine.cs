@@ -399,7 +399,7 @@ namespace UnityEngine
 		}
 
 		// As in the engine, an exception in one script is printed and the frame goes on.
-		static void Run(Action action)
+		public static void Run(Action action)
 		{
 			try
 			{
