@@ -91,7 +91,7 @@ public class GameController : MonoBehaviour {
 
 	/// <summary>
 	/// Subtracts hp from player_health. At zero or below, the failure dialog (index 2) is scheduled
-	/// once, the countdown stops and an ad is shown.
+	/// once, with its ad, and the countdown stops.
 	/// </summary>
 	public void PlayerDie(float hp){
 
@@ -100,11 +100,10 @@ public class GameController : MonoBehaviour {
 		if (player_health <= 0) {
 			
 			// GameObject.Find only returns active objects, so this check passes only while
-			// "ObjfailedDialog" is not on screen.
-			if (!GameObject.Find ("ObjfailedDialog")) {
+			// "ObjfailedDialog" is not on screen; is_obj_playing turns false at the first failure, so
+			// later hits during the dialog's delay schedule nothing more.
+			if (is_obj_playing && !GameObject.Find ("ObjfailedDialog")) {
 				ShowDialog(2);
-
-				Advertisement.Show();
 
 				is_obj_playing = false;		
 			}
@@ -270,8 +269,11 @@ public class GameController : MonoBehaviour {
 					btnSound.Play ();
 				}
 				HideDialog (2);
-				// Resets the countdown display to 00:00:00 before returning to the briefing view.
+				// Resets the countdown display to 00:00:00, the health and the kill count before
+				// returning to the briefing view.
 				TimerText.text = string.Format("{00:00}:{01:00}:{02:00}", 0,0,0);
+				player_health = 100;
+				EemyCount = 0;
 				MainCamera.SetActive (true);
 				LevelButton.SetActive (true);
 				HintDialog.SetActive (true);

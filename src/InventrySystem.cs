@@ -11,9 +11,9 @@ public class InventrySystem : MonoBehaviour {
 	{
 		get
 		{
-			if (_instance == null) // if _instance is null then only create the instance of this class
+			if (_instance == null) // if _instance is null then only find the instance of this class
 			{
-				_instance = new InventrySystem(); // Creat New Instance
+				_instance = (InventrySystem)FindObjectOfType(typeof(InventrySystem)); // the scene's instance, before its Awake has run
 			}
 			return _instance;
 		}

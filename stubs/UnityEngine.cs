@@ -17,6 +17,12 @@ namespace UnityEngine
 		{
 			return (object)o != null;
 		}
+
+		// The first script or component of that type on an active object of the loaded scene.
+		public static Object FindObjectOfType(Type type)
+		{
+			return Engine.objects.Where(o => o.activeInHierarchy).SelectMany(o => o.GetComponents<Component>()).FirstOrDefault(type.IsInstanceOfType);
+		}
 	}
 
 	public class GameObject : Object

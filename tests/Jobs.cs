@@ -215,17 +215,22 @@ public class Jobs
 	public void DeathShowsTheFailureDialogAndOkReturnsToTheBriefing()
 	{
 		TapMarker(1);
-		Do("wait 3", "click GameController PlayButtonPress playobj", "click GameController PlayerDie 60", "click GameController PlayerDie 40", "wait 4.9");
+		Do("wait 3", "click GameController PlayButtonPress playobj", "click GameController CountEnemy 1", "click GameController PlayerDie 60", "click GameController PlayerDie 40", "wait 1", "click GameController PlayerDie 10", "wait 3.9");
 		Assert.False(Object("ObjfailedDialog").activeSelf);
 		Do("wait 0.2");
 		Assert.True(Object("ObjfailedDialog").activeSelf);
 		Assert.Equal(0, Time.timeScale);
+		Assert.Equal(1, Said("Unity Ads: an ad would show here"));
 		Do("click GameController DialogBoxes failed_ok", "wait 12");
 		Assert.Equal(1, Time.timeScale);
 		Assert.False(Object("ObjfailedDialog").activeSelf || Object("Player").activeSelf);
 		Assert.Equal("00:00:00", TimerText());
 		Assert.True(Object("L0Obj2").activeSelf && Object("L0Cube1").activeSelf);
 		Assert.Equal(Object("Camera0").transform.position, Object("MainCamera").transform.position);
+		// A new try starts with full health and no kills.
+		Do("click GameController PlayButtonPress playobj", "click GameController PlayerDie 10", "click GameController CountEnemy 1", "wait 6");
+		Assert.False(Object("ObjfailedDialog").activeSelf);
+		Assert.Equal(0, PlayerPrefs.GetInt("L0Obj1"));
 	}
 
 	[Fact]
