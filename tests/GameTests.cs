@@ -8,11 +8,11 @@ using Xunit;
 // The engine's state is static: the tests run one at a time, each from a first run of the example.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-public class Jobs
+public class GameTests
 {
 	readonly StringWriter output = new StringWriter();
 
-	public Jobs()
+	public GameTests()
 	{
 		Console.SetOut(output);
 		Program.Boot();
@@ -271,7 +271,7 @@ public class Jobs
 		Assert.Equal(new Vector3(0, 50, 0), Object("FlightCamera").transform.position);
 	}
 
-	// The rules the jobs rest on.
+	// The rules that these flows rest on.
 
 	[Fact]
 	public void CountdownFollowsTheTableNeedsAnObjectiveAndFailsAtZero()
