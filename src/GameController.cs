@@ -25,7 +25,7 @@ public class GameController : MonoBehaviour {
 	public static bool is_touch = false;
 	private string temp_string_name;
 	public float player_health = 100;
-	private int EemyCount;
+	private int EnemyCount;
 	public GameObject[] dialogBoxs;
 	public GameObject ActionPreset;
 	public Text TimerText;
@@ -273,7 +273,7 @@ public class GameController : MonoBehaviour {
 				// returning to the briefing view.
 				TimerText.text = string.Format("{00:00}:{01:00}:{02:00}", 0,0,0);
 				player_health = 100;
-				EemyCount = 0;
+				EnemyCount = 0;
 				MainCamera.SetActive (true);
 				LevelButton.SetActive (true);
 				HintDialog.SetActive (true);
@@ -449,7 +449,7 @@ public class GameController : MonoBehaviour {
 	/// the timer stops and the success dialog is scheduled.
 	/// </summary>
 	public void CountEnemy(int enemy){
-		EemyCount += enemy;
+		EnemyCount += enemy;
 		Debug.Log (PlayerPrefs.GetInt("Obj"));
 		EnemyAione.is_attack = true;
 		// Kill targets for Obj 1 to 5 are 2, 3, 4, 4, 5 at level 0; 3, 4, 4, 2, 5 at levels 1, 2
@@ -457,30 +457,29 @@ public class GameController : MonoBehaviour {
 		if (PlayerPrefs.GetInt ("Levelup") == 0) {
 			
 			if (PlayerPrefs.GetInt ("Obj") == 1) {
-				if (EemyCount == 2) {
+				if (EnemyCount == 2) {
 					// The key is saved before LevelUp runs, because LevelUp counts these same
 					// keys.
 					PlayerPrefs.SetInt ("L" + PlayerPrefs.GetInt ("Levelup") + "Obj" + PlayerPrefs.GetInt ("Obj"), 1);
 					LevelUp ();
 					ShowDialog (0);
 					is_obj_playing = false;
-					EemyCount = 0;
-					is_obj_playing = false;
+					EnemyCount = 0;
 					EnemyAione.is_attack = false;
 				}
 			} else if (PlayerPrefs.GetInt ("Obj") == 2) {
-				if (EemyCount == 3) {
+				if (EnemyCount == 3) {
 					PlayerPrefs.SetInt ("L" + PlayerPrefs.GetInt ("Levelup") + "Obj" + PlayerPrefs.GetInt ("Obj"), 1);
-					EemyCount = 0;
+					EnemyCount = 0;
 					LevelUp ();
 					ShowDialog (0);
 					is_obj_playing = false;
 					EnemyAione.is_attack = false;
 				}
 			} else if (PlayerPrefs.GetInt ("Obj") == 3) {
-				if (EemyCount == 4) {
+				if (EnemyCount == 4) {
 					PlayerPrefs.SetInt ("L" + PlayerPrefs.GetInt ("Levelup") + "Obj" + PlayerPrefs.GetInt ("Obj"), 1);
-					EemyCount = 0;
+					EnemyCount = 0;
 					LevelUp ();
 					ShowDialog (0);
 					is_obj_playing = false;
@@ -490,18 +489,18 @@ public class GameController : MonoBehaviour {
 			// This starts a new if chain, but "Obj" holds one value, so at most one branch in the
 			// method matches.
 			if (PlayerPrefs.GetInt ("Obj") == 4) {
-				if (EemyCount == 4) {
+				if (EnemyCount == 4) {
 					PlayerPrefs.SetInt ("L" + PlayerPrefs.GetInt ("Levelup") + "Obj" + PlayerPrefs.GetInt ("Obj"), 1);
-					EemyCount = 0;
+					EnemyCount = 0;
 					LevelUp ();
 					ShowDialog (0);
 					is_obj_playing = false;
 					EnemyAione.is_attack = false;
 				}
 			} else if (PlayerPrefs.GetInt ("Obj") == 5) {
-				if (EemyCount == 5) {
+				if (EnemyCount == 5) {
 					PlayerPrefs.SetInt ("L" + PlayerPrefs.GetInt ("Levelup") + "Obj" + PlayerPrefs.GetInt ("Obj"), 1);
-					EemyCount = 0;
+					EnemyCount = 0;
 					ShowDialog (0);
 					is_obj_playing = false;
 					EnemyAione.is_attack = false;
@@ -510,32 +509,32 @@ public class GameController : MonoBehaviour {
 			}
 		} else if (PlayerPrefs.GetInt ("Levelup") == 1) {
 			if (PlayerPrefs.GetInt ("Obj") == 1) {
-				if (EemyCount == 3) {
+				if (EnemyCount == 3) {
 					PlayerPrefs.SetInt ("L" + PlayerPrefs.GetInt ("Levelup") + "Obj" + PlayerPrefs.GetInt ("Obj"), 1);
 					ShowDialog (0);
 					is_obj_playing = false;
 					LevelUp();
-					EemyCount = 0;
+					EnemyCount = 0;
 					EnemyAione.is_attack = false;
 				}
 			} else if (PlayerPrefs.GetInt ("Obj") == 2) {
-				if (EemyCount == 4) {
+				if (EnemyCount == 4) {
 					PlayerPrefs.SetInt ("L" + PlayerPrefs.GetInt ("Levelup") + "Obj" + PlayerPrefs.GetInt ("Obj"), 1);
 					for (int a = 0; a < PlayerPrefsX.GetIntArray("L1Objectives").Length; a++) {
 						Debug.Log (PlayerPrefsX.GetIntArray ("L1Objectives") [a]);
 					}
 
 
-					EemyCount = 0;
+					EnemyCount = 0;
 					LevelUp ();
 					ShowDialog (0);
 					is_obj_playing = false;
 					EnemyAione.is_attack = false;
 				}
 			} else if (PlayerPrefs.GetInt ("Obj") == 3) {
-				if (EemyCount == 4) {
+				if (EnemyCount == 4) {
 					PlayerPrefs.SetInt ("L" + PlayerPrefs.GetInt ("Levelup") + "Obj" + PlayerPrefs.GetInt ("Obj"), 1);
-					EemyCount = 0;
+					EnemyCount = 0;
 					LevelUp ();
 					ShowDialog (0);
 					is_obj_playing = false;
@@ -543,18 +542,18 @@ public class GameController : MonoBehaviour {
 				}
 			}
 			if (PlayerPrefs.GetInt ("Obj") == 4) {
-				if (EemyCount == 2) {
+				if (EnemyCount == 2) {
 					PlayerPrefs.SetInt ("L" + PlayerPrefs.GetInt ("Levelup") + "Obj" + PlayerPrefs.GetInt ("Obj"), 1);
-					EemyCount = 0;
+					EnemyCount = 0;
 					LevelUp ();
 					ShowDialog (0);
 					is_obj_playing = false;
 					EnemyAione.is_attack = false;
 				}
 			} else if (PlayerPrefs.GetInt ("Obj") == 5) {
-				if (EemyCount == 5) {
+				if (EnemyCount == 5) {
 					PlayerPrefs.SetInt ("L" + PlayerPrefs.GetInt ("Levelup") + "Obj" + PlayerPrefs.GetInt ("Obj"), 1);
-					EemyCount = 0;
+					EnemyCount = 0;
 					LevelUp ();
 					ShowDialog (0);
 					is_obj_playing = false;
@@ -563,27 +562,27 @@ public class GameController : MonoBehaviour {
 			}
 		} else if (PlayerPrefs.GetInt ("Levelup") == 2) {
 			if (PlayerPrefs.GetInt ("Obj") == 1) {
-				if (EemyCount == 3) {
+				if (EnemyCount == 3) {
 					PlayerPrefs.SetInt ("L" + PlayerPrefs.GetInt ("Levelup") + "Obj" + PlayerPrefs.GetInt ("Obj"), 1);
 					ShowDialog (0);
 					is_obj_playing = false;
 					LevelUp();
-					EemyCount = 0;
+					EnemyCount = 0;
 					EnemyAione.is_attack = false;
 				}
 			} else if (PlayerPrefs.GetInt ("Obj") == 2) {
-				if (EemyCount == 4) {
+				if (EnemyCount == 4) {
 					PlayerPrefs.SetInt ("L" + PlayerPrefs.GetInt ("Levelup") + "Obj" + PlayerPrefs.GetInt ("Obj"), 1);
-					EemyCount = 0;
+					EnemyCount = 0;
 					LevelUp ();
 					ShowDialog (0);
 					is_obj_playing = false;
 					EnemyAione.is_attack = false;
 				}
 			} else if (PlayerPrefs.GetInt ("Obj") == 3) {
-				if (EemyCount == 4) {
+				if (EnemyCount == 4) {
 					PlayerPrefs.SetInt ("L" + PlayerPrefs.GetInt ("Levelup") + "Obj" + PlayerPrefs.GetInt ("Obj"), 1);
-					EemyCount = 0;
+					EnemyCount = 0;
 					LevelUp ();
 					ShowDialog (0);
 					is_obj_playing = false;
@@ -591,18 +590,18 @@ public class GameController : MonoBehaviour {
 				}
 			}
 			if (PlayerPrefs.GetInt ("Obj") == 4) {
-				if (EemyCount == 2) {
+				if (EnemyCount == 2) {
 					PlayerPrefs.SetInt ("L" + PlayerPrefs.GetInt ("Levelup") + "Obj" + PlayerPrefs.GetInt ("Obj"), 1);
-					EemyCount = 0;
+					EnemyCount = 0;
 					LevelUp ();
 					ShowDialog (0);
 					is_obj_playing = false;
 					EnemyAione.is_attack = false;
 				}
 			} else if (PlayerPrefs.GetInt ("Obj") == 5) {
-				if (EemyCount == 5) {
+				if (EnemyCount == 5) {
 					PlayerPrefs.SetInt ("L" + PlayerPrefs.GetInt ("Levelup") + "Obj" + PlayerPrefs.GetInt ("Obj"), 1);
-					EemyCount = 0;
+					EnemyCount = 0;
 					LevelUp ();
 					ShowDialog (0);
 					is_obj_playing = false;
@@ -611,27 +610,27 @@ public class GameController : MonoBehaviour {
 			}
 		} else if (PlayerPrefs.GetInt ("Levelup") == 3) {
 			if (PlayerPrefs.GetInt ("Obj") == 1) {
-				if (EemyCount == 3) {
+				if (EnemyCount == 3) {
 					PlayerPrefs.SetInt ("L" + PlayerPrefs.GetInt ("Levelup") + "Obj" + PlayerPrefs.GetInt ("Obj"), 1);
 					ShowDialog (0);
 					is_obj_playing = false;
 					LevelUp();
-					EemyCount = 0;
+					EnemyCount = 0;
 					EnemyAione.is_attack = false;
 				}
 			} else if (PlayerPrefs.GetInt ("Obj") == 2) {
-				if (EemyCount == 4) {
+				if (EnemyCount == 4) {
 					PlayerPrefs.SetInt ("L" + PlayerPrefs.GetInt ("Levelup") + "Obj" + PlayerPrefs.GetInt ("Obj"), 1);
-					EemyCount = 0;
+					EnemyCount = 0;
 					LevelUp ();
 					ShowDialog (0);
 					is_obj_playing = false;
 					EnemyAione.is_attack = false;
 				}
 			} else if (PlayerPrefs.GetInt ("Obj") == 3) {
-				if (EemyCount == 4) {
+				if (EnemyCount == 4) {
 					PlayerPrefs.SetInt ("L" + PlayerPrefs.GetInt ("Levelup") + "Obj" + PlayerPrefs.GetInt ("Obj"), 1);
-					EemyCount = 0;
+					EnemyCount = 0;
 					LevelUp ();
 					ShowDialog (0);
 					is_obj_playing = false;
@@ -639,18 +638,18 @@ public class GameController : MonoBehaviour {
 				}
 			}
 			if (PlayerPrefs.GetInt ("Obj") == 4) {
-				if (EemyCount == 2) {
+				if (EnemyCount == 2) {
 					PlayerPrefs.SetInt ("L" + PlayerPrefs.GetInt ("Levelup") + "Obj" + PlayerPrefs.GetInt ("Obj"), 1);
-					EemyCount = 0;
+					EnemyCount = 0;
 					LevelUp ();
 					ShowDialog (0);
 					is_obj_playing = false;
 					EnemyAione.is_attack = false;
 				}
 			} else if (PlayerPrefs.GetInt ("Obj") == 5) {
-				if (EemyCount == 4) {
+				if (EnemyCount == 4) {
 					PlayerPrefs.SetInt ("L" + PlayerPrefs.GetInt ("Levelup") + "Obj" + PlayerPrefs.GetInt ("Obj"), 1);
-					EemyCount = 0;
+					EnemyCount = 0;
 					LevelUp ();
 					ShowDialog (0);
 					is_obj_playing = false;
@@ -659,27 +658,27 @@ public class GameController : MonoBehaviour {
 			}
 		} else if (PlayerPrefs.GetInt ("Levelup") == 4) {
 			if (PlayerPrefs.GetInt ("Obj") == 1) {
-				if (EemyCount == 3) {
+				if (EnemyCount == 3) {
 					PlayerPrefs.SetInt ("L" + PlayerPrefs.GetInt ("Levelup") + "Obj" + PlayerPrefs.GetInt ("Obj"), 1);
 					ShowDialog (0);
 					is_obj_playing = false;
 					LevelUp();
-					EemyCount = 0;
+					EnemyCount = 0;
 					EnemyAione.is_attack = false;
 				}
 			} else if (PlayerPrefs.GetInt ("Obj") == 2) {
-				if (EemyCount == 4) {
+				if (EnemyCount == 4) {
 					PlayerPrefs.SetInt ("L" + PlayerPrefs.GetInt ("Levelup") + "Obj" + PlayerPrefs.GetInt ("Obj"), 1);
-					EemyCount = 0;
+					EnemyCount = 0;
 					LevelUp ();
 					ShowDialog (0);
 					is_obj_playing = false;
 					EnemyAione.is_attack = false;
 				}
 			} else if (PlayerPrefs.GetInt ("Obj") == 3) {
-				if (EemyCount == 4) {
+				if (EnemyCount == 4) {
 					PlayerPrefs.SetInt ("L" + PlayerPrefs.GetInt ("Levelup") + "Obj" + PlayerPrefs.GetInt ("Obj"), 1);
-					EemyCount = 0;
+					EnemyCount = 0;
 					LevelUp ();
 					ShowDialog (0);
 					is_obj_playing = false;
@@ -687,18 +686,18 @@ public class GameController : MonoBehaviour {
 				}
 			}
 			if (PlayerPrefs.GetInt ("Obj") == 4) {
-				if (EemyCount == 2) {
+				if (EnemyCount == 2) {
 					PlayerPrefs.SetInt ("L" + PlayerPrefs.GetInt ("Levelup") + "Obj" + PlayerPrefs.GetInt ("Obj"), 1);
-					EemyCount = 0;
+					EnemyCount = 0;
 					LevelUp ();
 					ShowDialog (0);
 					is_obj_playing = false;
 					EnemyAione.is_attack = false;
 				}
 			} else if (PlayerPrefs.GetInt ("Obj") == 5) {
-				if (EemyCount == 5) {
+				if (EnemyCount == 5) {
 					PlayerPrefs.SetInt ("L" + PlayerPrefs.GetInt ("Levelup") + "Obj" + PlayerPrefs.GetInt ("Obj"), 1);
-					EemyCount = 0;
+					EnemyCount = 0;
 					LevelUp ();
 					ShowDialog (0);
 					is_obj_playing = false;
@@ -716,14 +715,11 @@ public class GameController : MonoBehaviour {
 	public void LevelUp(){
 
 		if (PlayerPrefs.GetInt ("Levelup") == 0) {
-			bool finishi = false;
 			int countFinish = 0;
 			for (int a = 1; a <= 5; a++) {
 				if (PlayerPrefs.GetInt ("L" + PlayerPrefs.GetInt ("Levelup") + "Obj" +a) == 1) {
-					finishi = true;
 					countFinish++;
 				} else {
-					finishi = false;
 					countFinish--;
 				}
 			}
@@ -732,15 +728,12 @@ public class GameController : MonoBehaviour {
 			}
 		} else if (PlayerPrefs.GetInt ("Levelup") == 1) {
 			
-			bool finishi = false;
 			int countFinish = 0;
 			for (int a = 1; a <= 5; a++) {
 
 				if (PlayerPrefs.GetInt ("L" + PlayerPrefs.GetInt ("Levelup") + "Obj" +a) == 1) {
-					finishi = true;
 					countFinish++;
 				} else {
-					finishi = false;
 					countFinish--;
 				}
 			}
@@ -749,16 +742,13 @@ public class GameController : MonoBehaviour {
 			}
 		} else if (PlayerPrefs.GetInt ("Levelup") == 2) {
 			
-			bool finishi = false;
 			int countFinish = 0;
 			for (int a = 1; a <= 5; a++) {
 
 				if (PlayerPrefs.GetInt ("L" + PlayerPrefs.GetInt ("Levelup") + "Obj" +a) == 1) {
 					countFinish++;
-					 finishi = true;
 				} else {
 					countFinish--;
-					finishi = false;
 				}
 			}
 			if (countFinish == 5) {
@@ -766,16 +756,13 @@ public class GameController : MonoBehaviour {
 			}
 		} else if (PlayerPrefs.GetInt ("Levelup") == 3) {
 			
-			bool finishi = false;
 			int countFinish = 0;
 			for (int a = 1; a <= 5; a++) {
 
 				if (PlayerPrefs.GetInt ("L" + PlayerPrefs.GetInt ("Levelup") + "Obj" +a) == 1) {
 					countFinish++;
-					finishi = true;
 				} else {
 					countFinish--;
-					finishi = false;
 				}
 			}
 			if (countFinish == 5) {
@@ -783,16 +770,13 @@ public class GameController : MonoBehaviour {
 			}
 		} else if (PlayerPrefs.GetInt ("Levelup") == 4) {
 			
-			bool finishi = false;
 			int countFinish = 0;
 			for (int a = 1; a <= 5; a++) {
 
 				if (PlayerPrefs.GetInt ("L" + PlayerPrefs.GetInt ("Levelup") + "Obj" +a) == 1) {
 					countFinish++;
-					finishi = true;
 				} else {
 					countFinish--;
-					finishi = false;
 				}
 			}
 			if (countFinish == 5) {
